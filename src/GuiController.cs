@@ -805,8 +805,7 @@ public class GuiController : MonoBehaviour
             else
             {
                 CloseDialogue();
-                // VideoNotShow is called by name after 2 seconds, so a method with that exact name
-                // is needed for the delay to do anything.
+                // VideoNotShow closes the watch-video dialog after 2 seconds.
                 Invoke("VideoNotShow", 2);
             }
         }
@@ -850,6 +849,10 @@ public class GuiController : MonoBehaviour
     public void CloseDialogue()
     {
         gos_Cong.SetActive(false);
+    }
+    void VideoNotShow()
+    {
+        gos_WatchVideo.SetActive(false);
     }
     public bool isWatchVideoShown;
 }

@@ -63,10 +63,10 @@ public class PlayerSelection_Script : MonoBehaviour {
 		}
 
 
-		// Index 0 is the free map, so its buttons are left as they are.
+		// Index 0 is the free map, so its buttons are left as they are; a bought map shows Play.
 		if (BIKEIndex == 0) {
 			return;
-		} else {
+		} else if (PlayerPrefs.GetInt ("isBIKE" + BIKEIndex + "Purchased", 0) == 1) {
 			playButton.SetActive(true);
 			buyButton.SetActive(false);
 		}
