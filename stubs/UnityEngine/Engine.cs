@@ -322,7 +322,7 @@ namespace UnityEngine
 				return;
 			}
 			var wait = t.routine.Current as WaitForSeconds;
-			Schedule (new Timer { owner = t.owner, routine = t.routine, due = Engine.clock + (wait?.seconds ?? 0f), frame = frameCount });
+			Schedule (new Timer { owner = t.owner, routine = t.routine, due = clock + (wait?.seconds ?? 0f), frame = frameCount });
 		}
 
 		static void DestroyNow (GameObject g)
