@@ -7,6 +7,7 @@ public class AlertDisable : MonoBehaviour
     void OnEnable()
     {
         // Runs on every enable, so re-showing the alert restarts its countdown.
+        CancelInvoke("disableAlert");
         Invoke("disableAlert",timeToActiveFalse);
     }
 	

@@ -513,18 +513,18 @@ public class GuiController : MonoBehaviour
             totalScoreText.text = PlayerPrefs.GetInt("TotalCoins") + "";
 
             string TimerFormat = null;
-            // timeCount is taken as seconds: 125 gives min 2 and sec 5, shown as "02:05". The
-            // leading "0" is always added, so 10 minutes or more shows as "010:00".
+            // timeCount is taken as seconds: 125 gives min 2 and sec 5, shown as "02:05"; minutes
+            // take a leading "0" only below 10.
             int sec = (int)(GameController.timeCount % 60);
             int min = (int)(GameController.timeCount / 60);
 
             if (sec < 10)
             {
-                TimerFormat = "0" + min + ":0" + sec + "";
+                TimerFormat = min.ToString("00") + ":0" + sec + "";
             }
             else
             {
-                TimerFormat = "0" + min + ":" + sec + "";
+                TimerFormat = min.ToString("00") + ":" + sec + "";
             }
             timeText.text = TimerFormat;
 
@@ -814,9 +814,9 @@ public class GuiController : MonoBehaviour
     public GameObject gos_WatchVideo, gos_Cong;
     string zoneId = "rewardedVideo";
     /// <summary>
-    /// Only Finished grants ammo, through SelectGun on the object named SeletedGuns. Failed still
-    /// shows the congratulation panel but gives no ammo, and Skipped leaves the dialogs as they
-    /// are.
+    /// Only Finished grants ammo, through SelectGun on the object named SeletedGuns. Failed gives
+    /// no ammo and closes the watch-video dialog after 2 seconds, as when no ad is ready, and
+    /// Skipped leaves the dialogs as they are.
     /// </summary>
     private void HandleShowResult(ShowResult result)
     {
@@ -837,7 +837,7 @@ public class GuiController : MonoBehaviour
             case ShowResult.Failed:
                 Debug.LogWarning("Video failed to show.");
                 CloseDialogue();
-                Congratulaion();
+                Invoke("VideoNotShow", 2);
                 break;
         }
     }

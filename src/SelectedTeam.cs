@@ -9,9 +9,8 @@ public class SelectedTeam : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// The value 2 is written just before it is read, so every branch but the team_Mats02 one
-		// is unreachable here.
-		PlayerPrefs.SetInt("Bots",2);
+		// A saved team choice is kept; with none saved, team 2 is stored.
+		PlayerPrefs.SetInt("Bots",PlayerPrefs.GetInt("Bots",2));
 		if(PlayerPrefs.GetInt("Bots")==1)
 		{
 			// Assigning the array replaces every material slot on the renderer, so each array

@@ -126,10 +126,12 @@ public class SliderController : MonoBehaviour {
 			Debug.LogWarning ("Video was skipped.");
 			break;
 			
+		// A failed video unlocks nothing and shows the video-not-available notice.
 		case ShowResult.Failed:
 			Debug.LogWarning ("Video failed to show.");
 			CloseDialogue();
-			Congratulaion();
+			gos_VideoNotAvaiable.SetActive(true);
+			Invoke ("VideoNotShow", 2);
 			break;
 		}
 	}

@@ -14,7 +14,7 @@ public class TournamentLoading : MonoBehaviour
 
 		if (PlayerPrefs.GetString ("tutorial") != "watched") {
 			UnityEngine.SceneManagement.SceneManager.LoadScene ("tutorial");
-		}
+		} else {
 
 		// These checks are not exclusive; if several match, each LoadScene is queued and the last
 		// one requested wins, so FinalMatch 1 overrides Match.
@@ -37,7 +37,7 @@ public class TournamentLoading : MonoBehaviour
 		{
 			UnityEngine.SceneManagement.SceneManager.LoadScene("PaintballArea02");
 		}
-
+		}
 
 		UnityEngine.Advertisements.Advertisement.Show ();
 		// Restores normal time in case a previous scene left the game paused.

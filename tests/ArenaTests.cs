@@ -220,6 +220,11 @@ public class ArenaTests : Play
 			Do ("click GUI BtnController Menu");
 			Assert.Equal (new object[] { "Menu", 1, 0 }, new object[] { Scene, Int ("Match"), Int ("FinalMatch") });
 		}
+
+		Arena ("TournamentMode");
+		PlayerPrefs.SetString ("tutorial", "");
+		Do ("kill 15", "wait 3.2", "click GUI BtnController NextMatch1", "wait 1");
+		Assert.Equal ("tutorial", Scene);
 	}
 
 	[Fact]
@@ -236,9 +241,9 @@ public class ArenaTests : Play
 
 		Advertisement.result = "Failed";
 		dialog.SetActive (true);
-		Do ("click GUI CloseDialogue", "click GUI BtnController WatchVideo");
+		Do ("click GUI CloseDialogue", "click GUI BtnController WatchVideo", "wait 2");
 		Assert.Equal (30, ak47.ammo);
-		Assert.True (Shown ("Congratulation") && !dialog.activeSelf);
+		Assert.True (!Shown ("Congratulation") && !dialog.activeSelf);
 
 		Advertisement.result = "none";
 		dialog.SetActive (true);
@@ -300,6 +305,10 @@ public class ArenaTests : Play
 		Assert.True (Shown ("fire07"));
 		Do ("wait 0.3");
 		Assert.True (!Shown ("fire07") && Shown ("fire08") && !Shown ("censor"));
+
+		PlayerPrefs.SetInt ("Bots", 3);
+		Arena ("ArcadeMode");
+		Assert.Equal ("team3", Get<Renderer> ("TeamMate").materials.Single ().name);
 	}
 
 	[Fact]

@@ -70,7 +70,8 @@ public class MenuTests : Play
 		Advertisement.result = "Failed";
 		Do ("click Menu CloseDialogue", "click Menu WatchVideo 100");
 		Assert.Equal (100, Int ("TotalCoins"));
-		Assert.True (Shown ("Congratulation"));
+		Assert.True (!Shown ("Congratulation") && Shown ("VideoNotAvailable"));
+		Do ("wait 2");
 
 		Advertisement.result = "Skipped";
 		Do ("click Menu CloseDialogue", "click Menu WatchVideo 100");
@@ -83,7 +84,7 @@ public class MenuTests : Play
 		Do ("wait 2");
 		Assert.False (Shown ("VideoNotAvailable"));
 		Assert.Equal (100, Int ("TotalCoins"));
-		Assert.True (Obj ("shopWatchVideo").transform.localScale == new Vector3 (0f, 0f, 0f));
+		Assert.True (Obj ("shopWatchVideo").transform.localScale == new Vector3 (0.7470846f, 0.7288626f, 0f));
 	}
 
 	[Fact]

@@ -133,9 +133,9 @@ namespace TalroDor.VSRATE
 		void VideoNotShow ()
 		{
 				gos_VideoNotAvaiable.SetActive (false);
-				// Hides the shop video button only when its scale equals these exact values,
-				// compared through Vector3's approximate equality.
-				if (GameObject.Find ("shopWatchVideo").transform.localScale == new Vector3 (0.7470846f, 0.7288626f, 0f)) {
+				// Hides the shop video button only while the shop is open and its scale equals these
+				// exact values, compared through Vector3's approximate equality.
+				if (WeaponCaches.activeSelf && GameObject.Find ("shopWatchVideo").transform.localScale == new Vector3 (0.7470846f, 0.7288626f, 0f)) {
 						GameObject.Find ("shopWatchVideo").transform.localScale = new Vector2 (0f, 0f);
 								
 								
@@ -156,11 +156,12 @@ namespace TalroDor.VSRATE
 						case ShowResult.Skipped:
 								Debug.LogWarning ("Video was skipped.");
 								break;
-						// A failed video still shows the congratulation dialog but adds no coins.
+						// A failed video adds no coins and shows the video-not-available notice.
 						case ShowResult.Failed:
 								Debug.LogWarning ("Video failed to show.");
 								CloseDialogue ();
-								Congratulaion ();
+								gos_VideoNotAvaiable.SetActive (true);
+								Invoke ("VideoNotShow", 2);
 								break;
 				}
 		}
