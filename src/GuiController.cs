@@ -46,7 +46,7 @@ public class GuiController : MonoBehaviour
     //Mission Complete Reference
     public Text missionBonusText, timeBonusText, totalScoreText, timeText, enemiesText;
     bool isMissionCompleteApear;
-    int remain;
+    int killed;
     /// <summary>
     /// Time.timeScale is reset to 1 first because the pause button leaves it at 0, and a restart
     /// from the pause panel reloads the scene with that value still in place.
@@ -211,9 +211,9 @@ public class GuiController : MonoBehaviour
 
 
             // Each case is one level: a single defused bomb marks allDefused, and the bomb spawns
-            // once remain passes the case's threshold. remain is the kill count, TotalEnemies
-            // minus the objects still tagged Flash; for example 12 total with 7 Flash left gives
-            // 5, which passes case 4's "> 5" only at the next kill.
+            // once killed passes the case's threshold. killed is TotalEnemies minus the objects
+            // still tagged Flash; for example 12 total with 7 Flash left gives 5, which passes
+            // case 4's "> 5" only at the next kill.
             switch (PlayerPrefs.GetInt("SelectLevel"))
             {
                 #region Level AZTEC
@@ -223,12 +223,12 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 0");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    // Case 0 tests remain == 0, so the bomb spawns on the first frame before any
+                    // Case 0 tests killed == 0, so the bomb spawns on the first frame before any
                     // kill, unlike the other cases, which wait for kills.
-                    if (remain == 0 && !bombActice)
+                    if (killed == 0 && !bombActice)
                     {
                         // Each loop runs exactly once; its bounds only choose which bombPos index
                         // is used, so bombPos must hold at least index 3 for cases 12, 14 and 15.
@@ -246,10 +246,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 1");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 3 && !bombActice)
+                    if (killed > 3 && !bombActice)
                     {
                         for (int i = 1; i < 2; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -263,10 +263,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 2");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 4 && !bombActice)
+                    if (killed > 4 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -280,10 +280,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 3");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 4 && !bombActice)
+                    if (killed > 4 && !bombActice)
                     {
                         for (int i = 1; i < 2; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -297,10 +297,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 4");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 5 && !bombActice)
+                    if (killed > 5 && !bombActice)
                     {
                         for (int i = 1; i < 2; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -314,10 +314,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 5");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 6 && !bombActice)
+                    if (killed > 6 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -332,10 +332,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 6");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 7 && !bombActice)
+                    if (killed > 7 && !bombActice)
                     {
                         for (int i = 1; i < 2; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -349,10 +349,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 7");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 7 && !bombActice)
+                    if (killed > 7 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -366,10 +366,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 8");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 7 && !bombActice)
+                    if (killed > 7 && !bombActice)
                     {
                         for (int i = 0; i < 1; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -383,10 +383,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 9");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 8 && !bombActice)
+                    if (killed > 8 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -403,10 +403,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 10");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 8 && !bombActice)
+                    if (killed > 8 && !bombActice)
                     {
                         for (int i = 1; i < 2; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -420,10 +420,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 11");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 9 && !bombActice)
+                    if (killed > 9 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -437,10 +437,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 12");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 9 && !bombActice)
+                    if (killed > 9 && !bombActice)
                     {
                         for (int i = 3; i < 4; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -454,10 +454,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 13");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 10 && !bombActice)
+                    if (killed > 10 && !bombActice)
                     {
                         for (int i = 2; i < 3; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -471,10 +471,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 14");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 9 && !bombActice)
+                    if (killed > 9 && !bombActice)
                     {
                         for (int i = 3; i < 4; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -488,10 +488,10 @@ public class GuiController : MonoBehaviour
                         allDefused = true;
                     }
                     Debug.Log("level number: 15");
-                    Debug.Log("killed enemies: " + remain);
+                    Debug.Log("killed enemies: " + killed);
                     Debug.Log("total enemies: " + GameController.TotalEnemies);
 
-                    if (remain > 9 && !bombActice)
+                    if (killed > 9 && !bombActice)
                     {
                         for (int i = 3; i < 4; i++)
                             Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -536,10 +536,10 @@ public class GuiController : MonoBehaviour
             if (Application.loadedLevelName != "tutorial")
             {
                 // Kills are worked out from live objects tagged Flash, so any other object with
-                // that tag lowers the count. The tutorial skips this, and remain there keeps its
+                // that tag lowers the count. The tutorial skips this, and killed there keeps its
                 // default of 0.
-                remain = GameController.TotalEnemies - GameObject.FindGameObjectsWithTag("Flash").Length;
-                enemiesText.text = GameController.TotalEnemies + "/" + remain;
+                killed = GameController.TotalEnemies - GameObject.FindGameObjectsWithTag("Flash").Length;
+                enemiesText.text = GameController.TotalEnemies + "/" + killed;
             }
         }
         GameManager();
