@@ -151,7 +151,7 @@ public class GuiController : MonoBehaviour
                         isMissionCompleteApear = true;
                         // Picks the opponent name for the last match once, since this runs inside
                         // the one-shot guard; an empty Pole_BTeams array would throw here.
-                        Pole_BTeam.text = "" + Pole_BTeams[Random.Range(0, Pole_BTeams.Length)];
+                        Pole_BTeam.text = Pole_BTeams[Random.Range(0, Pole_BTeams.Length)];
                         Invoke("MatchCompleteDialogueApear", 1f);
                     }
                 }
@@ -520,11 +520,11 @@ public class GuiController : MonoBehaviour
 
             if (sec < 10)
             {
-                TimerFormat = min.ToString("00") + ":0" + sec + "";
+                TimerFormat = min.ToString("00") + ":0" + sec;
             }
             else
             {
-                TimerFormat = min.ToString("00") + ":" + sec + "";
+                TimerFormat = min.ToString("00") + ":" + sec;
             }
             timeText.text = TimerFormat;
 

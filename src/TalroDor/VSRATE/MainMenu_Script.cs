@@ -89,12 +89,10 @@ namespace TalroDor.VSRATE
 								RateUsManager.ShowRateUsWindows ();
 								break;	
 						case "More":
-								string url = "https://play.google.com/store/apps/developer?id=ExampleStudio";
-								Application.OpenURL (url);
+								Application.OpenURL ("https://play.google.com/store/apps/developer?id=ExampleStudio");
 								break;	
 						case "privacy":
-								string moreApps = "https://sites.google.com/view/examplestudio-privacy/home";
-								Application.OpenURL (moreApps);
+								Application.OpenURL ("https://sites.google.com/view/examplestudio-privacy/home");
 								break;
 						case "Exit":
 
