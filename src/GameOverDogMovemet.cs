@@ -14,7 +14,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 	/// <summary>
 	/// Waypoint index: 1 walks toward target1, 2 toward target2, alternating forever.
 	/// </summary>
-	private float number = 1;
+	private float waypoint = 1;
 	public bool waitToMove = false;
 
 	
@@ -55,7 +55,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 	void DogMoveAfterGameOver()
 	{
 
-		if(number == 1)
+		if(waypoint == 1)
 		{
 			float distance = (target1.position - transform.position).magnitude;
 			// A distance of exactly 1 neither moves the dog nor switches waypoint.
@@ -70,11 +70,11 @@ public class GameOverDogMovemet : MonoBehaviour {
 			
 			if(distance<1)
 			{
-				number = 2;
+				waypoint = 2;
 			}
 			
 		}
-		else if(number == 2)
+		else if(waypoint == 2)
 		{
 			float distance = (target2.position - transform.position).magnitude;
 			if (distance > 1)
@@ -89,7 +89,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 			}
 			if(distance<1)
 			{
-				number = 1;
+				waypoint = 1;
 			}
 			
 		}

@@ -130,10 +130,10 @@ public class Spawner : MonoBehaviour {
 
 		if (WeaponCaches.game_ModeSelected == "SurvivalMode") {
 			// The live enemy count is taken from objects tagged "Flash".
-			int BotPut = GameObject.FindGameObjectsWithTag ("Flash").Length;
+			int enemiesLeft = GameObject.FindGameObjectsWithTag ("Flash").Length;
 			
 			// Integer halving: with minimumEnemies 8, a new enemy comes when fewer than 4 remain.
-			if (BotPut < (minimumEnemies / 2)) {
+			if (enemiesLeft < (minimumEnemies / 2)) {
 			
 				minimumEnemies = minimumEnemies + 1;
 			
